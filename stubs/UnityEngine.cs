@@ -98,6 +98,10 @@ namespace UnityEngine
 			return scene.Find(go => go.tag == tag && go.active);
 		}
 
+		public static GameObject[] FindGameObjectsWithTag (string tag) {
+			return scene.FindAll(go => go.tag == tag && go.active).ToArray();
+		}
+
 		public void SendMessage (string methodName) { SendMessage(methodName, null); }
 
 		// Calls the method on every MonoBehaviour of this object; one that returns IEnumerator runs

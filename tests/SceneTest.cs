@@ -13,6 +13,8 @@ public abstract class SceneTest
 	protected SceneTest () {
 		PlayerPrefs.DeleteAll();
 		Application.LoadLevel("test");
+		// The frame before is over: its keys are up, and what it left on the clock finds no object.
+		Time.Advance(0);
 	}
 
 	protected static GameObject Obj (string tag) {
@@ -26,6 +28,10 @@ public abstract class SceneTest
 		GameObject go = new GameObject("label");
 		go.AddComponent<UILabel>();
 		return go;
+	}
+
+	protected static int Count (string tag) {
+		return GameObject.FindGameObjectsWithTag(tag).Length;
 	}
 
 	protected static string Text (GameObject label) {
@@ -52,5 +58,55 @@ public abstract class SceneTest
 		handler.totalSCR = Label();
 		rocket.SendMessage("Start");
 		return handler;
+	}
+
+	protected static GameObject Picker () {
+		return GameObject.FindGameObjectWithTag("picker");
+	}
+
+	protected static Animator Anim (RocketHandler rocket) {
+		return (Animator)rocket.RocketModel.GetComponent(typeof(Animator));
+	}
+
+	// A person or an alien of the level, with its blood prefab, started after the rocket.
+	protected static GameObject Person () {
+		GameObject go = Body("audiance");
+		go.AddComponent<AudianceScr>().Blood = Obj("blood");
+		go.SendMessage("Start");
+		return go;
+	}
+
+	protected static GameObject Alien () {
+		GameObject go = Body("alien");
+		go.AddComponent<alien>().AlienBlood = Obj("blood");
+		go.SendMessage("Start");
+		return go;
+	}
+
+	protected static GameObject Bomb () {
+		GameObject go = Body("Bomb");
+		CylinderBomb bomb = go.AddComponent<CylinderBomb>();
+		bomb.AlienBlood = Obj("blood");
+		bomb.Contactor = Obj("contactor");
+		bomb.Contactor.AddComponent<Contactorsrc>();
+		bomb.alienShipSiren = new AudioClip();
+		bomb.alienblastsound = new AudioClip();
+		go.SendMessage("Start");
+		return go;
+	}
+
+	static GameObject Body (string tag) {
+		GameObject go = Obj(tag);
+		go.AddComponent<Rigidbody2D>();
+		go.AddComponent<AudioSource>();
+		return go;
+	}
+
+	protected static GameObject Ufo () {
+		GameObject go = Obj("ufo");
+		go.AddComponent<AudioSource>();
+		go.AddComponent<UfoSiren>().alienShipSiren = new AudioClip();
+		go.SendMessage("Start");
+		return go;
 	}
 }
