@@ -234,10 +234,7 @@ public class JobTests : SceneTest
 		RocketHandler rocket = Rocket();
 		rocket.Blastsound = new AudioClip();
 		rocket.addCoin();
-		GameObject contacts = Obj("contacts");
-		RocketConTacts rocketContacts = contacts.AddComponent<RocketConTacts>();
-		rocketContacts.Rocket = rocket.gameObject;
-		rocketContacts.Spark = Obj("spark");
+		GameObject contacts = Contacts(rocket);
 		Enter(contacts, Obj("buildings"));
 		Assert.Equal(2, Count("spark"));
 		Assert.Same(rocket.Blastsound, rocket.audio.clip);

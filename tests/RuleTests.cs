@@ -64,10 +64,7 @@ public class RuleTests : SceneTest
 	[Fact]
 	public void RocketBreaksOnlyOnce () {
 		RocketHandler rocket = Rocket();
-		GameObject contacts = Obj("contacts");
-		RocketConTacts rocketContacts = contacts.AddComponent<RocketConTacts>();
-		rocketContacts.Rocket = rocket.gameObject;
-		rocketContacts.Spark = Obj("spark");
+		GameObject contacts = Contacts(rocket);
 		Enter(contacts, Obj("buildings"));
 		rocket.addCoin();
 		Enter(contacts, Obj("buildings"));

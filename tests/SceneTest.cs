@@ -60,6 +60,15 @@ public abstract class SceneTest
 		return handler;
 	}
 
+	// The rocket's contacts, with their spark prefab.
+	protected static GameObject Contacts (RocketHandler rocket) {
+		GameObject go = Obj("contacts");
+		RocketConTacts contacts = go.AddComponent<RocketConTacts>();
+		contacts.Rocket = rocket.gameObject;
+		contacts.Spark = Obj("spark");
+		return go;
+	}
+
 	protected static GameObject Picker () {
 		return GameObject.FindGameObjectWithTag("picker");
 	}
