@@ -21,32 +21,31 @@ public class levels : MonoBehaviour
 	// Use this for initialization
 	public virtual void  Start (){
 		
-		// "level" holds the highest unlocked level, and each case opens every level below it. Only
-		// the highest level's lock object is hidden; the lower ones stay as the scene sets them. A
-		// value of 0, 1 or above 5 leaves the scene unchanged.
+		// "level" holds the highest unlocked level, and each case opens every level up to it and
+		// hides their lock objects. A value of 0, 1 or above 5 leaves the scene unchanged.
 		if (lvl != 0) {
 			if (lvl == 2) {
 				openlvl2.SetActive (true);
 				closelvl2.SetActive (false);
 			} else if (lvl == 3) {
 				openlvl2.SetActive (true);
-				
+				closelvl2.SetActive (false);
 				openlvl3.SetActive (true);
 				closelvl3.SetActive (false);
 			} else if (lvl == 4) {
 				openlvl2.SetActive (true);
-				
+				closelvl2.SetActive (false);
 				openlvl3.SetActive (true);
-				
+				closelvl3.SetActive (false);
 				openlvl4.SetActive (true);
 				closelvl4.SetActive (false);
 			} else if (lvl == 5) {
 				openlvl2.SetActive (true);
-				
+				closelvl2.SetActive (false);
 				openlvl3.SetActive (true);
-				
+				closelvl3.SetActive (false);
 				openlvl4.SetActive (true);
-				
+				closelvl4.SetActive (false);
 				openlvl5.SetActive (true);
 				closelvl5.SetActive (false);
 			}

@@ -14,19 +14,23 @@ public class mainSc : MonoBehaviour
 		AdBuddizBinding.SetAndroidPublisherKey("YOUR_ADBUDDIZ_PUBLISHER_KEY");
 		AdBuddizBinding.CacheAds();
 
-		// Music starts on, so the off background is hidden.
+		// Music starts on unless it was saved off, so the off background is hidden for now.
 		OffBg.active = false;
 
-		// 0 is treated as unset and replaced with 1. Music plays at every start of this scene,
-		// whatever was saved before.
-		if(PlayerPrefs.GetInt("vol") == 0 ) {
+		// An unset "vol" starts as on; a saved 0 (off) is kept.
+		if(!PlayerPrefs.HasKey("vol")) {
 			PlayerPrefs.SetInt("vol", 1);
 		}
 
 		audio.clip = MainAUd;
 		audio.loop = true;
 		audio.volume = 0.2f;
-		audio.Play ();
+		if(PlayerPrefs.GetInt("vol") == 1) {
+			audio.Play ();
+		} else {
+			OffBg.active = true;
+			OnBg.active = false;
+		}
 }
 	
 	// Update is called once per frame

@@ -265,6 +265,7 @@ namespace UnityEngine
 
 		public static int GetInt (string key) { int value; ints.TryGetValue(key, out value); return value; }
 		public static void SetInt (string key, int value) { ints[key] = value; }
+		public static bool HasKey (string key) { return ints.ContainsKey(key); }
 		public static void Save () { }
 		public static void DeleteAll () { ints.Clear(); }
 	}

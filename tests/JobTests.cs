@@ -46,6 +46,13 @@ public class JobTests : SceneTest
 		Assert.False(menu.OnBg.active);
 		Assert.False(menu.audio.isPlaying);
 
+		// Reopened, the main menu keeps the saved off choice.
+		Application.LoadLevel("main");
+		menu = Menu();
+		Assert.Equal(0, PlayerPrefs.GetInt("vol"));
+		Assert.False(menu.audio.isPlaying);
+		Assert.True(menu.OffBg.active && !menu.OnBg.active);
+
 		menu.gameObject.SendMessage("PlayAudio");
 		Assert.Equal(1, PlayerPrefs.GetInt("vol"));
 		Assert.True(menu.OnBg.active);
@@ -71,8 +78,8 @@ public class JobTests : SceneTest
 		go.SendMessage("Start");
 		Assert.True(open[2].active && open[3].active);
 		Assert.False(open[4].active || open[5].active);
-		Assert.False(locks[3].active);
-		Assert.True(locks[2].active && locks[4].active);
+		Assert.False(locks[2].active || locks[3].active);
+		Assert.True(locks[4].active && locks[5].active);
 
 		for (int i = 1; i <= 5; i++) {
 			typeof(levels).GetMethod("LoadLvl" + i).Invoke(select, null);
