@@ -72,6 +72,7 @@ public class AudianceScr : MonoBehaviour
 		Drop = true;
 		attachingST = false;
 		gameObject.transform.parent = null;
+		StopAllCoroutines();
 		// Made a trigger so the falling body passes through and still fires OnTriggerEnter2D.
 		if (gameObject.collider2D.isTrigger == false)
 				gameObject.collider2D.isTrigger = true;
@@ -95,7 +96,7 @@ public class AudianceScr : MonoBehaviour
 						audio.clip = Pickingsound;
 						audio.volume = 1;
 						audio.loop = false;
-									audio.Play();
+									AudioSource.PlayClipAtPoint(audio.clip, transform.position, audio.volume);
 					}
 				Destroy(gameObject);
 				}
@@ -113,7 +114,7 @@ public class AudianceScr : MonoBehaviour
 						audio.clip = Pickingsound;
 						audio.volume = 1;
 						audio.loop = false;
-									audio.Play();
+									AudioSource.PlayClipAtPoint(audio.clip, transform.position, audio.volume);
 					}
 					(((RocketHandler)(Rocket.GetComponentInChildren(typeof(RocketHandler))))).subPosScore();
 				Destroy(gameObject);
@@ -125,7 +126,7 @@ public class AudianceScr : MonoBehaviour
 						audio.clip = Pickingsound;
 						audio.volume = 1;
 						audio.loop = false;
-									audio.Play();
+									AudioSource.PlayClipAtPoint(audio.clip, transform.position, audio.volume);
 					}
 				(((RocketHandler)(Rocket.GetComponentInChildren(typeof(RocketHandler))))).subPosScore();
 				Destroy(gameObject);
@@ -135,13 +136,12 @@ public class AudianceScr : MonoBehaviour
 			}
 	}
 
-	public void  OnTriggerExit2D ( Collider2D col   )   {
+	public IEnumerator  OnTriggerExit2D ( Collider2D col   )   {
 		
 			if (col.gameObject.tag == "picker") {
 				checkingCollision = false;
-				// This creates a wait object without yielding, so it does not delay the lines
-				// below.
-				new WaitForSeconds(0.5f);
+				// The rocket's picking and picked are cleared half a second later.
+				yield return new WaitForSeconds(0.5f);
 				((RocketHandler)(Rocket.GetComponentInChildren(typeof(RocketHandler)))).picking = false;
 				((RocketHandler)(Rocket.GetComponentInChildren(typeof(RocketHandler)))).picked = false;
 			}

@@ -80,6 +80,7 @@ public class CylinderBomb : MonoBehaviour
 		Drop = true;
 		attachingST = false;
 		gameObject.transform.parent = null;
+		StopAllCoroutines();
 		if (gameObject.collider2D.isTrigger == false)
 				gameObject.collider2D.isTrigger = true;
 		}	
@@ -143,12 +144,12 @@ public class CylinderBomb : MonoBehaviour
 			}
 	}
 
-	public void  OnTriggerExit2D ( Collider2D col   )   {
+	public IEnumerator  OnTriggerExit2D ( Collider2D col   )   {
 		
 			if (col.gameObject.tag == "picker") {
 				checkingCollision = false;
-				// This wait is never yielded, so it has no effect.
-				new WaitForSeconds(2f);
+				// The rocket's picking is cleared two seconds later.
+				yield return new WaitForSeconds(2f);
 				((RocketHandler)(Rocket.GetComponentInChildren(typeof(RocketHandler)))).picking = false;			}
 	}
 

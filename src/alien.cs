@@ -86,7 +86,7 @@ public class alien : MonoBehaviour
 			Drop = true;
 			attachingST = false;
 			gameObject.transform.parent = null;
-			
+			StopAllCoroutines();
 			// As a trigger, the dropped alien passes through colliders and reports hits only
 			// through OnTriggerEnter2D.
 			if(gameObject.collider2D.isTrigger == false) {
@@ -148,7 +148,7 @@ public class alien : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerExit2D(Collider2D col) {
+	public virtual IEnumerator OnTriggerExit2D(Collider2D col) {
 		
 		if(col.gameObject.tag == "picker") {
 
@@ -156,7 +156,7 @@ public class alien : MonoBehaviour
 
 
 
-			new WaitForSeconds(0.5f);
+			yield return new WaitForSeconds(0.5f);
 			((RocketHandler)Rocket.GetComponentInChildren(typeof(RocketHandler))).picking = false;
 			((RocketHandler)Rocket.GetComponentInChildren(typeof(RocketHandler))).picked = false;
 			

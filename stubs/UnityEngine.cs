@@ -157,14 +157,20 @@ namespace UnityEngine
 	}
 
 	public class MonoBehaviour : Component {
+		int stops;
+
 		// Runs to the first yield; after a WaitForSeconds it goes on once the clock has moved that
-		// far on. It stops with its object.
-		public void StartCoroutine (IEnumerator routine) {
-			if (gameObject.destroyed || !routine.MoveNext())
+		// far on. It stops with its object, or when StopAllCoroutines is called.
+		public void StartCoroutine (IEnumerator routine) { Resume(routine, stops); }
+
+		void Resume (IEnumerator routine, int run) {
+			if (gameObject.destroyed || run != stops || !routine.MoveNext())
 				return;
 			WaitForSeconds wait = routine.Current as WaitForSeconds;
-			Time.Schedule(wait == null ? 0 : wait.seconds, () => StartCoroutine(routine));
+			Time.Schedule(wait == null ? 0 : wait.seconds, () => Resume(routine, run));
 		}
+
+		public void StopAllCoroutines () { stops++; }
 	}
 
 	public class WaitForSeconds {
@@ -238,6 +244,16 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public void Play () { isPlaying = true; }
 		public void Stop () { isPlaying = false; }
+
+		// Plays on an object of its own, so the sound outlives the caller's object.
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume) {
+			GameObject player = new GameObject("One shot audio");
+			player.transform.position = position;
+			AudioSource source = player.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.volume = volume;
+			source.Play();
+		}
 	}
 
 	// Parameters and the current state only; with no controller, a trigger stays set and the state
