@@ -67,8 +67,8 @@ public class RocketHandler : MonoBehaviour
 			 }
 
 				
-				// Horizontal speed accumulates MoveSpeed every physics step because the x velocity
-				// was just reset to 0 above.
+				// The x velocity was just reset to 0 above, so while moving the rocket goes forward at
+				// MoveSpeed, the same each physics step.
 				if (moving == true) {
 					rocketMove();
 				}
